@@ -1,0 +1,16 @@
+/*
+ * Attaches a behaviour whose Start and Update do nothing.
+ */
+using UnityEngine;
+
+public class CharacterSelection : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+		}
+	
+	// Update is called once per frame
+	void Update () {
+		}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class CreditsWindow : GenericWindow {
+
+    public void BackButton() {
+        OnPreviousWindow();
+    }
+}
