@@ -657,6 +657,7 @@ public class SkillWindow : GenericWindow
 				sl.heroActors [0].points -= 8;
 				skillInfo.text = kskillInfoText [4];
 				sl.upSkill += 1;
+				sl.maxSkill = 1;
 
 
 			}
@@ -698,6 +699,7 @@ public class SkillWindow : GenericWindow
 				sl.heroActors [1].points -= 8;
 				skillInfo.text = askillInfoText [4];
 				sl.upSkill += 1;
+				sl.maxSkill = 1;
 
 
 			}
@@ -739,6 +741,7 @@ public class SkillWindow : GenericWindow
 				sl.heroActors [2].points -= 8;
 				skillInfo.text = jskillInfoText [4];
 				sl.upSkill += 1;
+				sl.maxSkill = 1;
 
 
 			}
@@ -780,6 +783,7 @@ public class SkillWindow : GenericWindow
 					sl.heroActors [3].points -= 8;
 					skillInfo.text = nskillInfoText [4];
 					sl.upSkill += 1;
+					sl.maxSkill = 1;
 
 
 				} else 

@@ -263,6 +263,22 @@ public class CastleTests {
 	}
 
 	[Fact]
+	public void ASkillAtItsLastLevelMakesQuestTwentyClaimable() {
+		using var play = new Play().InCastle();
+		play.sl.ka.skill = 3;
+		play.sl.ka.points = 8;
+		play.sl.upMage = 4;
+		play.sl.goldStorage = 0;
+		play.Do("tap CastleWindow ShopButton", "tap SkillWindow OnHeroSelection 0", "tap SkillWindow SkillInfo",
+			"tap SkillWindow SkillButton", "tap SkillWindow GoalButton", "tap QuestWindow SetQuestText 19");
+		Assert.Equal(4, play.sl.ka.skill);
+		Assert.True(play.Object("claimButton").activeSelf);
+		play.Do("tap QuestWindow CheckQuestClaim");
+		Assert.Equal(200, play.sl.goldStorage);
+		Assert.True(play.sl.qa.questArray[19]);
+	}
+
+	[Fact]
 	public void TheHeroSwitchShowsTheOtherActiveLivingHeroes() {
 		using var play = new Play().InCastle();
 		play.sl.aa.active = play.sl.ja.active = 1;
