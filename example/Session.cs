@@ -9,8 +9,8 @@
  *   show OBJECT                  prints the object's state
  *   map                          prints the revealed part of the field, P for the player
  *   quit                         quits as the engine does
- * OBJECT is a name, or the end of a path such as CastleWindow/goldText. A command other than
- * wait, show and map is followed by one frame.
+ * OBJECT is a name, or the end of a path such as CastleWindow/goldText; only a shown object can be
+ * tapped. A command other than wait, show and map is followed by one frame.
  */
 using System;
 using System.Collections.Generic;
@@ -89,6 +89,7 @@ public sealed class Session {
 	}
 
 	static void Tap(GameObject o, string name, object[] arguments) {
+		if (!o.activeInHierarchy) { throw new ArgumentException(Path(o) + " is not shown"); }
 		foreach (var c in o.GetComponents<Component>()) {
 			var method = c.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
 				arguments.Select(a => a.GetType()).ToArray(), null);
