@@ -11,11 +11,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public sealed class Scene {
-	public GameObject main, game, prefabs, camera, player;
+	public GameObject main, game, player;
 	public SaveLoad sl;
 	public WindowManager manager;
 	public RandomMapTest rmt;
-	public Actor ka, aa, ja, na, qa;
 
 	public static Scene Load() {
 		var scene = new Scene();
@@ -28,11 +27,8 @@ public sealed class Scene {
 		main.tag = "Main";
 		sl = main.AddComponent<SaveLoad>();
 		manager = main.AddComponent<WindowManager>();
-		ka = Hero("Knight");
-		aa = Hero("Archress");
-		ja = Hero("Jester");
-		na = Hero("Necromancer");
-		qa = ScriptableObject.CreateInstance<Actor>();
+		Actor ka = Hero("Knight"), aa = Hero("Archress"), ja = Hero("Jester"), na = Hero("Necromancer");
+		var qa = ScriptableObject.CreateInstance<Actor>();
 		qa.name = "Quests";
 		qa.questArray = new bool[25];
 		sl.main = main;
@@ -45,7 +41,7 @@ public sealed class Scene {
 
 		game = Make("Game");
 		rmt = game.AddComponent<RandomMapTest>();
-		prefabs = Make("Prefabs");
+		var prefabs = Make("Prefabs");
 		prefabs.SetActive(false);
 
 		var splash = Window<SplashWindow>(next: Windows.Start);
@@ -61,10 +57,9 @@ public sealed class Scene {
 		start.main = main;
 		start.questActor = qa;
 		Fill(start, ("currentClass", 4));
-		var clouds = Make("Clouds", start);
+		var clouds = Make("Clouds", start, new Vector3(-150, 250, 0));
 		clouds.AddComponent<Image>();
 		clouds.AddComponent<CloudScroll>();
-		clouds.transform.localPosition = new Vector3(-150, 250, 0);
 		Make("Arrow", start, new Vector3(300, 100, 0)).AddComponent<Shooting>();
 
 		var newGame = Window<NewGameWindow>(next: Windows.Castle);
@@ -175,7 +170,7 @@ public sealed class Scene {
 
 		manager.windows = new GenericWindow[] { splash, start, newGame, continueWindow, credits, instructions, castle, skill, upgrade, quest, campaign, field, battle, display };
 
-		camera = Make("Camera");
+		var camera = Make("Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>().orthographic = true;
 		camera.AddComponent<MoveCamera>().target = player;
@@ -190,8 +185,8 @@ public sealed class Scene {
 	}
 
 	/// <summary>
-	/// The campaign's stages, 0 to 45: four bands of monsters growing stronger stage by stage, with
-	/// a boss at the end of each band.
+	/// The campaign's stages, 0 to 45, in the four bands of the battle backgrounds: monsters grow
+	/// stronger stage by stage, and the stages 10, 22, 33 and 44 hold bosses.
 	/// </summary>
 	static Actor[] Stages() {
 		string[] names = { "Wolf", "Scorpion", "Yeti", "Castle Guard" };
