@@ -66,7 +66,7 @@ public class BattleWindow : GenericWindow {
 		string message = hero.name + " attacks " + monster.name + ". ";
 		if (damage > 0) {message += monster.name + " loses " + damage + " hp.";}
 		else {message += hero.name + " misses!";}
-		MonsterTurn (message, damage > 0);
+		MonsterTurn (hero, monster, message, damage > 0);
 	}
 
 	public void Skill(){
@@ -80,12 +80,10 @@ public class BattleWindow : GenericWindow {
 		hero.magic -= cost;
 		int health = monster.health;
 		skills [sl.playerClass].Action (hero, monster);
-		MonsterTurn (skills [sl.playerClass].ToString (), monster.health < health);
+		MonsterTurn (hero, monster, skills [sl.playerClass].ToString (), monster.health < health);
 	}
 
-	void MonsterTurn(string message, bool hit){
-		Actor hero = sl.heroActors [sl.playerClass];
-		Actor monster = rmt.tempActor;
+	void MonsterTurn(Actor hero, Actor monster, string message, bool hit){
 		if (monster.alive && tempSkillActive [2]) {
 			monster.DecreaseHealth (tempDamage [2]);
 			message += "\n" + monster.name + " loses " + tempDamage [2] + " hp to poison.";
