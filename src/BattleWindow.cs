@@ -4,9 +4,10 @@
  * of the attack range, or uses the skill of his class for the magic that SkillWindow's texts give.
  * The monster answers, if alive: the armed poison hurts it, then it strikes, at half while the
  * Knight's Defend is armed, and each armed skill's turn count goes down. A win pays gold times the
- * decoration tier's multiplier, exp with level-ups and a kill, and unlocks the next stage when won
- * at the campaign's current one; a loss leaves the hero dead. Either way the game is saved and the
- * battle goes on to the campaign map (next window), the field (previous) or the castle (another).
+ * decoration tier's multiplier, exp with level-ups and a kill, and unlocks the next stage, if
+ * there is one, when won at the campaign's current one; a loss leaves the hero dead. Either way the
+ * game is saved and the battle goes on to the campaign map (next window), the field (previous) or
+ * the castle (another).
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -120,7 +121,7 @@ public class BattleWindow : GenericWindow {
 			message += "\n" + hero.name + " reaches level " + hero.level + "!";
 		}
 		bool campaignBattle = campaign.campaignActive;
-		if (campaignBattle && campaign.currentCampaign == sl.campaign) {sl.campaign++;}
+		if (campaignBattle && campaign.currentCampaign == sl.campaign && sl.campaign < campaign.campaignButtons.Length - 1) {sl.campaign++;}
 		campaign.campaignActive = false;
 		sl.SaveAllInfo ();
 		if (campaignBattle) {OnNextWindow ();}

@@ -20,14 +20,12 @@ public class BattleTests {
 		play.Do("tap CastleWindow OnFifthWindow");
 		Assert.False(play.Object("campaignButtons[9]").activeSelf);
 		Assert.True(play.Object("campaignButtons[10]").activeSelf);
-		var scroll = play.Get<ScrollRect>("CampaignWindow/sr");
-		foreach (var (campaign, stop) in new[] { (10, 0.2074967f), (11, 0.4758609f), (22, 0.7349718f), (33, 1f) }) {
+		foreach (var (campaign, stop) in new[] { (10, "0.2074967"), (11, "0.4758609"), (22, "0.7349718"), (33, "1") }) {
 			play.sl.campaign = campaign;
-			scroll.verticalNormalizedPosition = 1;
-			play.Do("tap CampaignWindow ScrollStop");
-			Assert.Equal(stop, scroll.verticalNormalizedPosition);
+			Assert.Contains("CampaignWindow/sr: scroll position " + stop + "\n", play.Do("scroll CampaignWindow/sr 1"));
 		}
 		play.sl.campaign = 10;
+		Assert.Contains("CampaignWindow/sr: scroll position 0.1\n", play.Do("scroll CampaignWindow/sr 0.1"));
 		play.Do("tap CampaignWindow setCampaignBattle 11");
 		Assert.Equal("You must help the other villagers first!", play.Text("DisplayWindow/text"));
 		Assert.True(play.Open("CampaignWindow"));
@@ -126,6 +124,13 @@ public class BattleTests {
 		play.Do("tap BattleWindow Attack");
 		Assert.Equal((1, 2), (play.sl.campaign, play.sl.totalKills));
 
+		play.sl.campaign = 45;
+		play.Do("tap CampaignWindow setCampaignBattle 45");
+		play.session.scene.rmt.tempActor.health = 1;
+		play.Do("tap BattleWindow Attack", "tap CampaignWindow OnPreviousWindow", "tap CastleWindow OnFifthWindow");
+		Assert.Equal(45, play.sl.campaign);
+		Assert.True(play.Object("campaignButtons[45]").activeSelf);
+
 		play.Do("tap CampaignWindow OnPreviousWindow", "tap CastleWindow GoToField");
 		System.Array.Clear(play.session.scene.rmt.tiles);
 		play.session.scene.rmt.encounterChance = 100;
@@ -134,7 +139,7 @@ public class BattleTests {
 		play.session.scene.rmt.tempActor.health = 1;
 		play.Do("tap BattleWindow Attack");
 		Assert.True(play.Open("FieldWindow"));
-		Assert.Equal((1, 3), (play.sl.campaign, play.sl.totalKills));
+		Assert.Equal((45, 4), (play.sl.campaign, play.sl.totalKills));
 	}
 
 	[Fact]
