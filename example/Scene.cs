@@ -15,6 +15,8 @@ public sealed class Scene {
 	public SaveLoad sl;
 	public WindowManager manager;
 	public RandomMapTest rmt;
+	/// <summary>What the scene hooks to each scroll view's value change.</summary>
+	public readonly Dictionary<ScrollRect, Action> scrolled = new Dictionary<ScrollRect, Action>();
 
 	public static Scene Load() {
 		var scene = new Scene();
@@ -132,6 +134,7 @@ public sealed class Scene {
 		campaign.game = game;
 		campaign.monsterActor = Stages();
 		Fill(campaign, ("campaignButtons", campaign.monsterActor.Length), ("monsterImage", campaign.monsterActor.Length));
+		scrolled[campaign.sr] = campaign.ScrollStop;
 
 		var field = Window<GenericWindow>("FieldWindow");
 		player = Make("Player", field);

@@ -1,16 +1,17 @@
 /*
  * Does the engine's part for the scene that Scene builds: runs frames at a fixed 1/30 s and takes
  * typed commands in place of taps and keys. After each command it tells which windows are open
- * and each text that changed.
+ * and each text that changed, and the screen's orientation when it changed.
  *   tap OBJECT METHOD [NUMBER]   calls that method of a component on the object, as a button would
  *   key UP|DOWN|LEFT|RIGHT       presses an arrow key in the next frame
  *   mouse down|move|up X Y       moves the pointer, pressing or releasing the right button
+ *   scroll OBJECT POSITION       sets a scroll view's vertical position, as a drag would
  *   wait SECONDS                 runs frames
  *   show OBJECT                  prints the object's state
  *   map                          prints the revealed part of the field, P for the player
  *   quit                         quits as the engine does
  * OBJECT is a name, or the end of a path such as CastleWindow/goldText; only a shown object can be
- * tapped. A command other than wait, show and map is followed by one frame.
+ * tapped or scrolled. A command other than wait, show and map is followed by one frame.
  */
 using System;
 using System.Collections.Generic;
@@ -26,10 +27,12 @@ public sealed class Session {
 	public readonly Scene scene;
 	public bool ended;
 	readonly Dictionary<Text, string> shown = new Dictionary<Text, string>();
+	ScreenOrientation orientation;
 	int errors;
 
 	public Session() {
 		scene = Scene.Load();
+		orientation = Screen.orientation;
 	}
 
 	public string Run(string line) {
@@ -53,6 +56,11 @@ public sealed class Session {
 					else { throw new ArgumentException("mouse down, move or up"); }
 					Engine.Step(Frame);
 					break;
+				case "scroll":
+					var view = Scroll(Find(words[1]), Number(words[2]));
+					Engine.Step(Frame);
+					output.AppendLine(Path(view.gameObject) + ": scroll position " + Position(view));
+					break;
 				case "wait":
 					for (int i = (int)Math.Round(Number(words[1]) / Frame); i > 0; i--) { Engine.Step(Frame); }
 					break;
@@ -62,7 +70,7 @@ public sealed class Session {
 					Engine.Quit();
 					ended = true;
 					break;
-				default: output.AppendLine("commands: tap, key, mouse, wait, show, map, quit"); break;
+				default: output.AppendLine("commands: tap, key, mouse, scroll, wait, show, map, quit"); break;
 			}
 		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is InvalidOperationException) {
 			output.AppendLine("? " + e.Message);
@@ -78,6 +86,10 @@ public sealed class Session {
 			if (shown.TryGetValue(text, out var old) && old == text.text || old == null && text.text == "") { continue; }
 			shown[text] = text.text;
 			output.AppendLine("  " + Path(text.gameObject) + ": " + text.text.Replace("\n", " | "));
+		}
+		if (Screen.orientation != orientation) {
+			orientation = Screen.orientation;
+			output.AppendLine("  screen orientation: " + orientation);
 		}
 		for (; errors < Engine.Errors.Count; errors++) { output.AppendLine("  error: " + Engine.Errors[errors].Message); }
 		return output.ToString();
@@ -104,6 +116,21 @@ public sealed class Session {
 		throw new ArgumentException(o.name + " has no " + name + " for " + arguments.Length + " number(s)");
 	}
 
+	/// <summary>Sets the view's position, then calls what the scene hooks to its change.</summary>
+	ScrollRect Scroll(GameObject o, float position) {
+		if (!o.activeInHierarchy) { throw new ArgumentException(Path(o) + " is not shown"); }
+		var view = o.GetComponent<ScrollRect>() ?? throw new ArgumentException(o.name + " is no scroll view");
+		view.verticalNormalizedPosition = position;
+		if (scene.scrolled.TryGetValue(view, out var changed)) {
+			try {
+				changed();
+			} catch (Exception e) {
+				Engine.Errors.Add(e);
+			}
+		}
+		return view;
+	}
+
 	static string Show(GameObject o) {
 		var output = new StringBuilder(Path(o) + ": " + (o.activeInHierarchy ? "active" : o.activeSelf ? "hidden by a parent" : "inactive"));
 		output.AppendLine(" at " + o.transform.position);
@@ -111,6 +138,8 @@ public sealed class Session {
 		if (image != null) { output.AppendLine(FormattableString.Invariant($"  image {image.sprite?.name ?? "none"}, fill {image.fillAmount:0.##}, alpha {image.color.a:0.##}, scale {o.transform.localScale}")); }
 		var animator = o.GetComponent<Animator>();
 		if (animator != null) { output.AppendLine("  animator speed " + animator.speed.ToString(CultureInfo.InvariantCulture)); }
+		var view = o.GetComponent<ScrollRect>();
+		if (view != null) { output.AppendLine("  scroll position " + Position(view)); }
 		foreach (var text in Children(o).SelectMany(c => c.GetComponents<Text>())) {
 			output.AppendLine("  " + Path(text.gameObject) + ": " + text.text.Replace("\n", " | "));
 		}
@@ -142,6 +171,10 @@ public sealed class Session {
 	static string Path(GameObject o) {
 		var parent = o.transform.parent;
 		return parent == null ? o.name : Path(parent.gameObject) + "/" + o.name;
+	}
+
+	static string Position(ScrollRect view) {
+		return view.verticalNormalizedPosition.ToString(CultureInfo.InvariantCulture);
 	}
 
 	static float Number(string word) {

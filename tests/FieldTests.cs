@@ -97,11 +97,11 @@ public class FieldTests {
 	[Fact]
 	public void FlipScreenCyclesTheOrientationAndRemembersIt() {
 		using var play = new Play();
-		play.Do("tap Camera FlipScreen");
-		Assert.Equal((ScreenOrientation.PortraitUpsideDown, 1), (Screen.orientation, PlayerPrefs.GetInt("Orient")));
-		play.Do("tap Camera FlipScreen", "tap Camera FlipScreen");
-		Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
-		play.Do("tap Camera FlipScreen");
-		Assert.Equal((ScreenOrientation.Portrait, 0), (Screen.orientation, PlayerPrefs.GetInt("Orient")));
+		Assert.Contains("  screen orientation: PortraitUpsideDown\n", play.Do("tap Camera FlipScreen"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Orient"));
+		Assert.Contains("  screen orientation: LandscapeLeft\n", play.Do("tap Camera FlipScreen"));
+		Assert.Contains("  screen orientation: LandscapeRight\n", play.Do("tap Camera FlipScreen"));
+		Assert.Contains("  screen orientation: Portrait\n", play.Do("tap Camera FlipScreen"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Orient"));
 	}
 }
