@@ -42,7 +42,7 @@ public sealed class Session {
 			switch (words.FirstOrDefault()) {
 				case null: return "";
 				case "tap":
-					Tap(Find(words[1]), words[2], words.Skip(3).Select(int.Parse).Cast<object>().ToArray());
+					Tap(Shown(words[1]), words[2], words.Skip(3).Select(int.Parse).Cast<object>().ToArray());
 					Engine.Step(Frame);
 					break;
 				case "key":
@@ -57,7 +57,7 @@ public sealed class Session {
 					Engine.Step(Frame);
 					break;
 				case "scroll":
-					var view = Scroll(Find(words[1]), Number(words[2]));
+					var view = Scroll(Shown(words[1]), Number(words[2]));
 					Engine.Step(Frame);
 					output.AppendLine(Path(view.gameObject) + ": scroll position " + Position(view));
 					break;
@@ -100,8 +100,14 @@ public sealed class Session {
 			?? throw new ArgumentException("no object " + name);
 	}
 
-	static void Tap(GameObject o, string name, object[] arguments) {
+	/// <summary>The object, if it is shown: only a shown object can be tapped or scrolled.</summary>
+	GameObject Shown(string name) {
+		var o = Find(name);
 		if (!o.activeInHierarchy) { throw new ArgumentException(Path(o) + " is not shown"); }
+		return o;
+	}
+
+	static void Tap(GameObject o, string name, object[] arguments) {
 		foreach (var c in o.GetComponents<Component>()) {
 			var method = c.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
 				arguments.Select(a => a.GetType()).ToArray(), null);
@@ -118,7 +124,6 @@ public sealed class Session {
 
 	/// <summary>Sets the view's position, then calls what the scene hooks to its change.</summary>
 	ScrollRect Scroll(GameObject o, float position) {
-		if (!o.activeInHierarchy) { throw new ArgumentException(Path(o) + " is not shown"); }
 		var view = o.GetComponent<ScrollRect>() ?? throw new ArgumentException(o.name + " is no scroll view");
 		view.verticalNormalizedPosition = position;
 		if (scene.scrolled.TryGetValue(view, out var changed)) {
