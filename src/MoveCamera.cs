@@ -12,12 +12,12 @@ public class MoveCamera : MonoBehaviour {
 	public float speed = 4.0f;
 
 	private void FixedUpdate() {
-		if (Input.GetMouseButtonDown (1)) {
+		if (Input.GetMouseButton (1) && !moving) {
 			startPos = Input.mousePosition;
 			moving = true;
 		}
 
-		if (Input.GetMouseButtonUp (1) && moving) {
+		if (!Input.GetMouseButton (1) && moving) {
 			moving = false;
 		}
 			

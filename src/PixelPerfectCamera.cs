@@ -8,7 +8,7 @@ public class PixelPerfectCamera : MonoBehaviour {
 	private SaveLoad sl;
 
 	/// <summary>
-	/// Static, so it is shared by all instances and multiplied again on each Awake.
+	/// Static, so it is shared by all instances and set again on each Awake.
 	/// </summary>
 	public static float pixelToUnits = 1f;
 	public static float scale = 2f;
@@ -24,10 +24,10 @@ public class PixelPerfectCamera : MonoBehaviour {
 		var camera = GetComponent<Camera>();
 		if (camera.orthographic)
 		{
-			// With pixelToUnits starting at 1, orthographicSize comes out at 320 / 3 ≈ 106.7 for
-			// any screen height; a 960-high screen gives 960 / 3 / 3.
+			// orthographicSize comes out at 320 / 3 ≈ 106.7 for any screen height; a 960-high
+			// screen gives 960 / 3 / 3.
 			scale = (float)refScreenHeight / nativeResolution.y;
-			pixelToUnits *= scale;
+			pixelToUnits = scale;
 			camera.orthographicSize = refScreenHeight / 3f / pixelToUnits;
 		}
 	}

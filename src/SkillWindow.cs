@@ -619,6 +619,7 @@ public class SkillWindow : GenericWindow
 			}
 		}
 
+		DisplayInfo ();
 		WeaponInfo ();
 
 	}
@@ -792,6 +793,7 @@ public class SkillWindow : GenericWindow
 				}
 		}
 
+		DisplayAllInfo ();
 		SkillInfo ();
 
 	}
@@ -957,8 +959,8 @@ public class SkillWindow : GenericWindow
 
 		jskillInfoText [0] = "Turn Count : 1 \n MP Cost : 3 \nUpgrade : 2 Points \n (MageTower Lvl 1)";
 		jskillInfoText [1] = "Turn Count : 2 \n MP Cost : 5 \nUpgrade : 4 Points \n (MageTower Lvl 2)";
-		jskillInfoText [2] = "Turn Count : 3 \n MP Cost : 6 \nUpgrade : 8 Points \n (MageTower Lvl 3)";
-		jskillInfoText [3] = "Turn Count : 4 \n MP Cost : 8 \nUpgrade : 12 Points \n (MageTower Lvl 4)";
+		jskillInfoText [2] = "Turn Count : 3 \n MP Cost : 6 \nUpgrade : 6 Points \n (MageTower Lvl 3)";
+		jskillInfoText [3] = "Turn Count : 4 \n MP Cost : 8 \nUpgrade : 8 Points \n (MageTower Lvl 4)";
 		jskillInfoText [4] = "Turn Count : 5 \n MP Cost : 9 \n Max Level";
 
 

@@ -259,21 +259,21 @@ public class UpgradeWindow : GenericWindow {
 		// branch and leaves the previous texts in place.
 		if (sl.upDeco == 0) {
 			Gold [0].text = "150";
-			Level [0].text = "8";
+			Level [0].text = "4";
 			// Sets the first Text found on the button or its children.
 			upgrades[0].GetComponentInChildren<Text> ().text = "Lvl 0";
 			goldText.text = "Gold Per Kill ( x 1 )";
 		}
 			else if (sl.upDeco == 1) {
 				Gold [0].text = "300";
-				Level [0].text = "16";
+				Level [0].text = "8";
 				upgrades[0].GetComponentInChildren<Text> ().text = "Lvl 1";
 				goldText.text = "Gold Per Kill ( x 1.25 )";
 				upImages [0].GetComponent<Image> ().sprite = Decorations[0];
 			}
 			else if (sl.upDeco == 2) {
 				Gold [0].text = "450";
-				Level [0].text = "24";
+				Level [0].text = "16";
 				upgrades[0].GetComponentInChildren<Text> ().text = "Lvl 2";
 				goldText.text = "Gold Per Kill ( x 1.5 )";
 				upImages [0].GetComponent<Image> ().sprite = Decorations[1];
@@ -307,13 +307,13 @@ public class UpgradeWindow : GenericWindow {
 			}
 			else if (sl.upMage == 2) {
 				Gold [1].text = "300";
-				Level [1].text = "16";
+				Level [1].text = "12";
 				upgrades[1].GetComponentInChildren<Text> ().text = "Lvl 2";
 				upImages [1].GetComponent<Image> ().sprite = MageTower[1];
 			}
 			else if (sl.upMage == 3) {
 				Gold [1].text = "400";
-				Level [1].text = "32";
+				Level [1].text = "16";
 				upgrades[1].GetComponentInChildren<Text> ().text = "Lvl 3";
 				upImages [1].GetComponent<Image> ().sprite = MageTower[2];
 			}
@@ -408,7 +408,7 @@ public class UpgradeWindow : GenericWindow {
 				upImages [4].GetComponent<Image> ().sprite = ScoutTower[1];
 			}
 			else if (sl.upScout == 3) {
-				Gold [4].text = "125";
+				Gold [4].text = "150";
 				Level [4].text = "16";
 				upgrades[4].GetComponentInChildren<Text> ().text = "Lvl 3";
 				upImages [4].GetComponent<Image> ().sprite = ScoutTower[2];

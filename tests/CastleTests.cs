@@ -142,9 +142,15 @@ public class CastleTests {
 		Assert.True(play.Open("DisplayWindow"));
 		Assert.Equal(0, knight.skill);
 		play.sl.upMage = 1;
-		play.Do("tap SkillWindow SkillButton");
+		play.Do("tap SkillWindow OnBack", "tap SkillWindow OnHeroSelection 0", "tap SkillWindow SkillInfo",
+			"tap SkillWindow SkillButton", "tap SkillWindow OnBack");
 		Assert.Equal((1, 0, 1), (knight.skill, knight.points, play.sl.upSkill));
+		Assert.False(play.Object("pointButtons[0]").activeSelf);
 		Assert.StartsWith("Turn Count : 2", play.Text("skillInfo"));
+		play.sl.heroActors[2].active = 1;
+		play.sl.heroActors[2].skill = 3;
+		play.Do("tap SkillWindow OnBack", "tap SkillWindow OnHeroSelection 2", "tap SkillWindow SkillInfo");
+		Assert.Contains("Upgrade : 8 Points", play.Text("skillInfo"));
 	}
 
 	[Fact]
@@ -179,17 +185,20 @@ public class CastleTests {
 		using var play = new Play().InCastle();
 		var sl = play.sl;
 		foreach (var hero in sl.heroActors) { hero.level = 16; }
-		var buildings = new (string method, int[] costs, System.Func<int> tier)[] {
-			("upgradeDeco", new[] { 150, 300, 450, 600 }, () => sl.upDeco),
-			("upgradeMage", new[] { 100, 200, 300, 400 }, () => sl.upMage),
-			("upgradeSmith", new[] { 50, 100, 200, 300 }, () => sl.upSmith),
-			("upgradeTavern", new[] { 150, 300, 450, 600 }, () => sl.upTavern),
-			("upgradeScout", new[] { 50, 75, 100, 150 }, () => sl.upScout),
+		var levels = new[] { 4, 8, 12, 16 };
+		var buildings = new (string method, int[] costs, int[] levels, System.Func<int> tier)[] {
+			("upgradeDeco", new[] { 150, 300, 450, 600 }, new[] { 4, 8, 16, 32 }, () => sl.upDeco),
+			("upgradeMage", new[] { 100, 200, 300, 400 }, levels, () => sl.upMage),
+			("upgradeSmith", new[] { 50, 100, 200, 300 }, levels, () => sl.upSmith),
+			("upgradeTavern", new[] { 150, 300, 450, 600 }, levels, () => sl.upTavern),
+			("upgradeScout", new[] { 50, 75, 100, 150 }, levels, () => sl.upScout),
 		};
 		play.Do("tap CastleWindow OnFourthWindow");
 		Assert.Equal("16\n16\n16\n16\n\n0", play.Text("currentStats"));
 		for (int b = 0; b < buildings.Length; b++) {
-			foreach (int cost in buildings[b].costs) {
+			for (int t = 0; t < 4; t++) {
+				int cost = buildings[b].costs[t];
+				Assert.Equal((cost + "", buildings[b].levels[t] + ""), (play.Text("Gold[" + b + "]"), play.Text("Level[" + b + "]")));
 				sl.goldStorage = cost - 1;
 				play.Do("wait 2.1", "tap UpgradeWindow " + buildings[b].method);
 				Assert.Equal("Unable to level up Sire!", play.Text("DisplayWindow/text"));

@@ -84,7 +84,9 @@ public class FieldTests {
 
 	[Fact]
 	public void TheCameraFollowsThePlayerAndPansWhileTheRightButtonDrags() {
+		new Play().Dispose();
 		using var play = OnField(new Play());
+		Assert.Equal(320 / 3f, play.Get<Camera>("Camera").orthographicSize, 3);
 		var camera = play.Object("Camera").transform;
 		play.Do("key RIGHT", "wait 0.3");
 		Assert.Equal(play.Object("Player").transform.position, camera.position);

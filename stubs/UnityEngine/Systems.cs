@@ -77,12 +77,14 @@ namespace UnityEngine {
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), nextKeys = new HashSet<KeyCode>();
 		static readonly HashSet<int> downs = new HashSet<int>(), nextDowns = new HashSet<int>();
 		static readonly HashSet<int> ups = new HashSet<int>(), nextUps = new HashSet<int>();
+		static readonly HashSet<int> held = new HashSet<int>();
 
 		public static Vector3 mousePosition { get; private set; }
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return downs.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { return ups.Contains(button); }
+		public static bool GetMouseButton(int button) { return held.Contains(button); }
 
 		/// <summary>Fed by the start: the key goes down in the next frame.</summary>
 		public static void PressKey(KeyCode key) { nextKeys.Add(key); }
@@ -97,6 +99,8 @@ namespace UnityEngine {
 			Move(nextKeys, keys);
 			Move(nextDowns, downs);
 			Move(nextUps, ups);
+			held.UnionWith(downs);
+			held.ExceptWith(ups);
 		}
 
 		internal static void EndFrame() {
@@ -110,6 +114,7 @@ namespace UnityEngine {
 			nextKeys.Clear();
 			nextDowns.Clear();
 			nextUps.Clear();
+			held.Clear();
 			mousePosition = Vector3.zero;
 		}
 
