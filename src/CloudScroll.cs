@@ -15,7 +15,6 @@ public class CloudScroll : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector2 moveLeft = new Vector2 (speed * Time.time, 0);
 		clouds.transform.position += new Vector3(speed, 0, 0);
 		if(clouds.transform.position.x > 460){
 			clouds.transform.position = new Vector3(-150, 250, 0);

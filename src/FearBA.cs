@@ -1,7 +1,6 @@
 /*
  * Implements the Fear skill, which only composes a two-line message naming the user and the
- * terrified target. It changes no stats, and the SaveLoad and BattleWindow it looks up are not
- * used afterwards.
+ * terrified target. It changes no stats.
  */
 using UnityEngine;
 using System.Text;
@@ -9,10 +8,6 @@ using System.Text;
 public class FearBA : GenericBattleAction {
 
 	public override void Action(Actor target1, Actor target2){
-		var main = GameObject.FindGameObjectWithTag ("Main"); //Used to store variables from campaign
-		var sl = main.GetComponent<SaveLoad> ();
-		var battleField = GameObject.FindGameObjectWithTag ("BattleWindow");
-		var bw = battleField.GetComponent<BattleWindow> ();
 		var stringBuilder = new StringBuilder();
 		stringBuilder.Append (target1.name);
 		stringBuilder.Append (" uses Fear on ");

@@ -19,14 +19,13 @@ public class PixelPerfectCamera : MonoBehaviour {
 
 
 	private void Awake() {
-		var refScreenWidth = Screen.width;
 		var refScreenHeight = Screen.height;
 		var camera = GetComponent<Camera>();
 		if (camera.orthographic)
 		{
 			// orthographicSize comes out at 320 / 3 ≈ 106.7 for any screen height; a 960-high
 			// screen gives 960 / 3 / 3.
-			scale = (float)refScreenHeight / nativeResolution.y;
+			scale = refScreenHeight / nativeResolution.y;
 			pixelToUnits = scale;
 			camera.orthographicSize = refScreenHeight / 3f / pixelToUnits;
 		}

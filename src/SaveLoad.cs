@@ -200,20 +200,18 @@ public class SaveLoad : MonoBehaviour {
         legendary               = PlayerPrefs.GetInt("Legendary");
         maxSkill                = PlayerPrefs.GetInt("MaxSkill");
         
-        int x = 0;
         for (int i = 0; i < heroActors.Length; i++) {
-            heroActors[x].level      = PlayerPrefs.GetInt("Level"+x);            
-            heroActors[x].attackRange = new Vector2(PlayerPrefs.GetInt("Attack"+x)-2, PlayerPrefs.GetInt("Attack"+x));
-            heroActors[x].health     = PlayerPrefs.GetInt("Health"+x)+tavernHealth;
-            heroActors[x].maxHealth  = PlayerPrefs.GetInt("MaxHealth"+x)+tavernHealth;
-            heroActors[x].magic      = PlayerPrefs.GetInt("Magic"+x);
-            heroActors[x].maxMagic   = PlayerPrefs.GetInt("MaxMagic"+x);
-            heroActors[x].points     = PlayerPrefs.GetInt("Points"+x);
-            heroActors[x].exp        = PlayerPrefs.GetInt("Exp"+x);
-            heroActors[x].skill      = PlayerPrefs.GetInt("Skill"+x);
-            heroActors[x].weapon     = PlayerPrefs.GetInt("Weapon"+x);
-            heroActors[x].active     = PlayerPrefs.GetInt("Continue"+x);
-            x++;
+            heroActors[i].level      = PlayerPrefs.GetInt("Level"+i);            
+            heroActors[i].attackRange = new Vector2(PlayerPrefs.GetInt("Attack"+i)-2, PlayerPrefs.GetInt("Attack"+i));
+            heroActors[i].health     = PlayerPrefs.GetInt("Health"+i)+tavernHealth;
+            heroActors[i].maxHealth  = PlayerPrefs.GetInt("MaxHealth"+i)+tavernHealth;
+            heroActors[i].magic      = PlayerPrefs.GetInt("Magic"+i);
+            heroActors[i].maxMagic   = PlayerPrefs.GetInt("MaxMagic"+i);
+            heroActors[i].points     = PlayerPrefs.GetInt("Points"+i);
+            heroActors[i].exp        = PlayerPrefs.GetInt("Exp"+i);
+            heroActors[i].skill      = PlayerPrefs.GetInt("Skill"+i);
+            heroActors[i].weapon     = PlayerPrefs.GetInt("Weapon"+i);
+            heroActors[i].active     = PlayerPrefs.GetInt("Continue"+i);
         }
 
         LoadQuestActor();

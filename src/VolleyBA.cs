@@ -12,8 +12,6 @@ public class VolleyBA : GenericBattleAction {
 	public override void Action(Actor target1, Actor target2){
 		var main = GameObject.FindGameObjectWithTag ("Main"); //Used to store variables from campaign
 		var sl = main.GetComponent<SaveLoad> ();
-		var battleField = GameObject.FindGameObjectWithTag ("BattleWindow");
-		var bw = battleField.GetComponent<BattleWindow> ();
 		int damage =0;
 		Debug.Log (sl.heroActors [1].attackRange.x);
 		// Skills 0 to 4 pick multipliers 1.25, 1.35, 1.5, 1.75 and 2; any other skill leaves
@@ -31,27 +29,26 @@ public class VolleyBA : GenericBattleAction {
 						damage = (int)Mathf.Ceil (sl.heroActors [1].attackRange.x * 2.0f + (sl.heroActors [1].skill * 2));	
 				}
 
-		int actualDmg = damage;
-		Debug.Log (actualDmg);
+		Debug.Log (damage);
 
-		target2.DecreaseHealth(actualDmg);
+		target2.DecreaseHealth(damage);
 		var stringBuilder = new StringBuilder();
 		// The hit is critical when damage is at least the user's attackRange.y minus 1, so a y of
 		// 10 makes 9 or more critical.
-		if(actualDmg>=target1.attackRange.y -1){
+		if(damage>=target1.attackRange.y -1){
 			stringBuilder.Append ("Critical hit! ");
 		}
 		stringBuilder.Append (target1.name);
 		stringBuilder.Append (" uses Arrow Volley on ");
 		stringBuilder.Append (target2.name);
 		stringBuilder.Append (". ");
-		if(actualDmg>0){
+		if(damage>0){
 		stringBuilder.Append(target2.name);
 		stringBuilder.Append(" loses ");
-		stringBuilder.Append(actualDmg);
+		stringBuilder.Append(damage);
 		stringBuilder.Append(" hp.");
 			if(target2.name =="Knight" || target2.name == "Archress" || target2.name == "Jester" || target2.name == "Necromancer"){
-				sl.health -= actualDmg;
+				sl.health -= damage;
 			}
 		}
 		else{stringBuilder.Append(target1.name);
