@@ -94,12 +94,12 @@ public class CastleWindow : GenericWindow {
 			sl.LocalMessage("Your fully healed Sire...");
 			}
 		if(sl.goldStorage>0){
-		int minHP = sl.heroActors[choice].health; //minimum HP
+		int currentHP = sl.heroActors[choice].health; //current HP
 		int maxHP = sl.heroActors[choice].maxHealth; //maximum HP
-		int minMP = sl.heroActors[choice].magic; //minimum MP
+		int currentMP = sl.heroActors[choice].magic; //current MP
 		int maxMP = sl.heroActors[choice].maxMagic; //maximum MP
-		healHP = maxHP - minHP; //max value - min value
-		healMP = maxMP - minMP;
+		healHP = maxHP - currentHP; //max value - current value
+		healMP = maxMP - currentMP;
 		// Example: health 6/10 and magic 2/5 need 4 + 3 = 7 gold; with 10 gold both fill up and 3
 		// gold is left.
 		if(sl.goldStorage >= healHP + healMP){
@@ -123,8 +123,8 @@ public class CastleWindow : GenericWindow {
 			UpdateStats();
 			// These bars use the values read before healing, and SetStatBars below then redraws
 			// every bar from the current stats.
-			hpBar[choice].fillAmount = Map (minHP, 0f, maxHP, 0f, 1f); //update hud
-			mpBar[choice].fillAmount = Map (minMP, 0f, maxMP, 0f, 1f);//update hud
+			hpBar[choice].fillAmount = Map (currentHP, 0f, maxHP, 0f, 1f); //update hud
+			mpBar[choice].fillAmount = Map (currentMP, 0f, maxMP, 0f, 1f);//update hud
 			SetStatBars();
 			// sl.health and sl.magic mirror the current hero, whichever hero was healed.
 			sl.health = sl.heroActors[sl.playerClass].health;
@@ -143,16 +143,14 @@ public class CastleWindow : GenericWindow {
 	/// </summary>
 	public void SetStatBars(){
 
-		int currentHero = 0;
-		for(int barCount = 0; barCount < hpBar.Length; barCount++){
+		for(int currentHero = 0; currentHero < hpBar.Length; currentHero++){
 			int hp = sl.heroActors[currentHero].health;
-			int hpMin = sl.heroActors[currentHero].maxHealth;
-			hpBar[currentHero].fillAmount = Map (hp, 0f, hpMin, 0f, 1f);currentHero++;}
-		currentHero = 0;
-		for(int barCount = 0; barCount < mpBar.Length; barCount++){
+			int hpMax = sl.heroActors[currentHero].maxHealth;
+			hpBar[currentHero].fillAmount = Map (hp, 0f, hpMax, 0f, 1f);}
+		for(int currentHero = 0; currentHero < mpBar.Length; currentHero++){
 			int mp = sl.heroActors[currentHero].magic;
-			int mpMin = sl.heroActors[currentHero].maxMagic;
-			mpBar[currentHero].fillAmount = Map (mp, 0f, mpMin, 0f, 1f);currentHero++;}
+			int mpMax = sl.heroActors[currentHero].maxMagic;
+			mpBar[currentHero].fillAmount = Map (mp, 0f, mpMax, 0f, 1f);}
 	}
 	private float Map(float value, float inMin, float inMax, float outMin, float outMax){//used to make health bars
 		// Rescales linearly: Map(6, 0, 10, 0, 1) gives 0.6, the bar fill for 6 of 10 health.

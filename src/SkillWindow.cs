@@ -390,17 +390,17 @@ public class SkillWindow : GenericWindow
 
 	void DisplayHeroInfo()
 	{
-		var H = sl.heroActors [currentChoice];
+		var hero = sl.heroActors [currentChoice];
 
 		for (var i = 0; i < sl.heroActors.Length; i++) 
 		{
 			
-			if (H.active == 1) 
+			if (hero.active == 1) 
 			{
-				statsInfo [i].text = "" + H.exp + " /" + (H.level * 10) + "\n" + (H.attackRange.x + (H.weapon * 2)) + " - " + (H.attackRange.y + (H.weapon * 2)) + "\n" + H.magic + " /" + H.maxMagic + "\n" + H.health + " /" + H.maxHealth + "\n" + H.points;
+				statsInfo [i].text = "" + hero.exp + " /" + (hero.level * 10) + "\n" + (hero.attackRange.x + (hero.weapon * 2)) + " - " + (hero.attackRange.y + (hero.weapon * 2)) + "\n" + hero.magic + " /" + hero.maxMagic + "\n" + hero.health + " /" + hero.maxHealth + "\n" + hero.points;
 
 			}
-			else if (H.active == 0) 
+			else if (hero.active == 0) 
 			{
 				if (currentChoice == 1) 
 				{
