@@ -75,15 +75,11 @@ namespace UnityEngine {
 
 	public static class Input {
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), nextKeys = new HashSet<KeyCode>();
-		static readonly HashSet<int> downs = new HashSet<int>(), nextDowns = new HashSet<int>();
-		static readonly HashSet<int> ups = new HashSet<int>(), nextUps = new HashSet<int>();
-		static readonly HashSet<int> held = new HashSet<int>();
+		static readonly HashSet<int> nextDowns = new HashSet<int>(), nextUps = new HashSet<int>(), held = new HashSet<int>();
 
 		public static Vector3 mousePosition { get; private set; }
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-		public static bool GetMouseButtonDown(int button) { return downs.Contains(button); }
-		public static bool GetMouseButtonUp(int button) { return ups.Contains(button); }
 		public static bool GetMouseButton(int button) { return held.Contains(button); }
 
 		/// <summary>Fed by the start: the key goes down in the next frame.</summary>
@@ -97,16 +93,14 @@ namespace UnityEngine {
 
 		internal static void BeginFrame() {
 			Move(nextKeys, keys);
-			Move(nextDowns, downs);
-			Move(nextUps, ups);
-			held.UnionWith(downs);
-			held.ExceptWith(ups);
+			held.UnionWith(nextDowns);
+			held.ExceptWith(nextUps);
+			nextDowns.Clear();
+			nextUps.Clear();
 		}
 
 		internal static void EndFrame() {
 			keys.Clear();
-			downs.Clear();
-			ups.Clear();
 		}
 
 		internal static void Clear() {
